@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Balloon : MonoBehaviour
+{
+    public Balloon()
+    {
+    }
+
+    public virtual void OnMouseDown()
+    {
+        // Taps only count while holder is 0; LevelManager sets it to 1 once a level is won or
+        // lives run out.
+        if (Globals.holder == 0)
+        {
+            Globals.balloons--;
+            var gameObject = (GameObject)Resources.Load("Sprites/L1/Pop", typeof(GameObject));
+            var instance = (GameObject)Instantiate(gameObject, ((Component)this).gameObject.transform.position, Quaternion.identity);
+            Destroy(((Component)this).gameObject);
+        }
+    }
+}
