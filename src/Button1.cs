@@ -34,7 +34,6 @@ public class Button1 : MonoBehaviour
         // spot.
         if (Globals.order == 2 || Globals.order == 3)
         {
-            Globals.lives--;
             var gameObject = (GameObject)Resources.Load("Sprites/All/cross", typeof(GameObject));
             var instance = (GameObject)Instantiate(gameObject, ((Component)this).gameObject.transform.position, Quaternion.identity);
         }

@@ -34,7 +34,6 @@ public class Button2 : MonoBehaviour
         // tap costs a life.
         if (Globals.order == 1 || Globals.order == 3)
         {
-            Globals.lives--;
             var gameObject = (GameObject)Resources.Load("Sprites/All/cross", typeof(GameObject));
             var instance = (GameObject)Instantiate(gameObject, ((Component)this).gameObject.transform.position, Quaternion.identity);
         }
