@@ -252,7 +252,7 @@ namespace UnityEngine
         /// <summary>
         /// The build order: a scene's place in it is its loadedLevel; build makes its objects.
         /// </summary>
-        public static List<(string name, Func<GameObject[]> build)> scenes = new List<(string, Func<GameObject[]>)>();
+        public static List<(string name, Func<GameObject[]> build)> scenes;
 
         public static int loadedLevel;
 
