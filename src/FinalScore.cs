@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -33,9 +32,9 @@ public class FinalScore : MonoBehaviour
 
     public virtual void Update()
     {
-        level.text = RuntimeServices.op_Addition("Level Reached    = ", Globals.levelreached.ToString());
+        level.text = "Level Reached    = " + Globals.levelreached.ToString();
         level.Commit();
-        bestlevel.text = RuntimeServices.op_Addition("Best Ever Reach = ", bestscore.ToString());
+        bestlevel.text = "Best Ever Reach = " + bestscore.ToString();
         bestlevel.Commit();
     }
 }

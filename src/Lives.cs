@@ -1,14 +1,12 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 [Serializable]
 public class Lives : MonoBehaviour
 {
     public tk2dTextMesh lives;
     public virtual void Update()
     {
-        lives.text = RuntimeServices.op_Addition("Lives: ", Globals.lives.ToString());
+        lives.text = "Lives: " + Globals.lives.ToString();
         // Commit applies the new text to the tk2d mesh; without it the display would not change.
         lives.Commit();
     }
