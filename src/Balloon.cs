@@ -15,9 +15,8 @@ public class Balloon : MonoBehaviour
         if (Globals.holder == 0)
         {
             Globals.balloons--;
-            var gameObject = (GameObject)Resources.Load("Sprites/L1/Pop", typeof(GameObject));
-            var instance = (GameObject)Instantiate(gameObject, ((Component)this).gameObject.transform.position, Quaternion.identity);
-            Destroy(((Component)this).gameObject);
+            Instantiate(Resources.Load("Sprites/L1/Pop", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+            Destroy(gameObject);
         }
     }
 }

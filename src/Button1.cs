@@ -18,9 +18,8 @@ public class Button1 : MonoBehaviour
         {
             once = 1;
             Globals.levelpassed = 1;
-            var gameObject = (GameObject)Resources.Load("Sprites/L3/ButtGreen", typeof(GameObject));
-            var instance = (GameObject)Instantiate(gameObject, ((Component)this).gameObject.transform.position, Quaternion.identity);
-            Destroy(((Component)this).gameObject);
+            Instantiate(Resources.Load("Sprites/L3/ButtGreen", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+            Destroy(gameObject);
         }
         else
         {
@@ -34,8 +33,7 @@ public class Button1 : MonoBehaviour
         // spot.
         if (Globals.order == 2 || Globals.order == 3)
         {
-            var gameObject = (GameObject)Resources.Load("Sprites/All/cross", typeof(GameObject));
-            var instance = (GameObject)Instantiate(gameObject, ((Component)this).gameObject.transform.position, Quaternion.identity);
+            Instantiate(Resources.Load("Sprites/All/cross", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
         }
     }
 }

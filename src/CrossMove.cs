@@ -26,25 +26,23 @@ public class CrossMove : MonoBehaviour
         // both branches run. Removed at step 140.
         if (countup <= 30)
         {
-            var num = ((Component)this).gameObject.transform.position.y + .1f;
-            var position = ((Component)this).gameObject.transform.position;
-            var num2 = num;
-            position.y = num2;
-            ((Component)this).gameObject.transform.position = position;
+            var num = gameObject.transform.position.y + .1f;
+            var position = gameObject.transform.position;
+            position.y = num;
+            gameObject.transform.position = position;
         }
 
         if (countup >= 30)
         {
-            var num2 = ((Component)this).gameObject.transform.position.y - .2f;
-            var position = ((Component)this).gameObject.transform.position;
-            var num = num2;
-            position.y = num;
-            ((Component)this).gameObject.transform.position = position;
+            var num2 = gameObject.transform.position.y - .2f;
+            var position = gameObject.transform.position;
+            position.y = num2;
+            gameObject.transform.position = position;
         }
 
         if (countup >= 140)
         {
-            Destroy(((Component)this).gameObject);
+            Destroy(gameObject);
         }
     }
 }

@@ -14,9 +14,9 @@ public class MusicLooper : MonoBehaviour
         // destroys itself.
         if (GameObject.FindGameObjectsWithTag("Music").Length > 1)
         {
-            Destroy(((Component)this).gameObject);
+            Destroy(gameObject);
         }
 
-        DontDestroyOnLoad(((Component)((Component)this).transform).gameObject);
+        DontDestroyOnLoad(transform.gameObject);
     }
 }

@@ -17,7 +17,7 @@ public class SimplePass : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        ((Component)this).audio.Play();
+        audio.Play();
         // Any tap passes the level; LevelManager loads the next scene when it sees this flag.
         Globals.levelpassed = 1;
     }

@@ -20,8 +20,7 @@ public class spawnholes : MonoBehaviour
             // A z of 10 sets how far from the camera the touch point is placed in the world.
             mousePosition.z = 10;
             var point = notepaper.ScreenToWorldPoint(mousePosition);
-            var gameObject = (GameObject)Resources.Load("Sprites/All/cross", typeof(GameObject));
-            var instance = (GameObject)Instantiate(gameObject, point, Quaternion.identity);
+            Instantiate(Resources.Load("Sprites/All/cross", typeof(GameObject)), point, Quaternion.identity);
         }
     }
 }
